@@ -1,5 +1,3 @@
-using Lib_FaceDetection;
-using Lib_MipImage;
 using System;
 using System.Runtime.InteropServices;
 
