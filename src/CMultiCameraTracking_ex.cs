@@ -1,0 +1,46 @@
+using System;
+
+namespace Lib_FaceTracking
+{
+	public partial class CMultiCameraTracking_ex
+	{
+		public unsafe CMultiCameraTracking_ex()
+		{
+			IntPtr intPtr = new IntPtr((void*)Module1.@new((uint)sizeof(CMultiCameraTracking)));
+			bool flag = false;
+			try
+			{
+				if (!(intPtr != (IntPtr)0))
+				{
+					flag = true;
+					this.cmct = null;
+				}
+				else
+				{
+					CMultiCameraTracking* intPtrValue = (CMultiCameraTracking*)((void*)intPtr);
+					CMultiCameraTracking* cMultiCameraTrackingPtr = Module1.InitMultiCameraTracking(intPtrValue);
+					flag = true;
+					this.cmct = cMultiCameraTrackingPtr;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)intPtr);
+				}
+			}
+			this.objectID = Module1.nextObjectID;
+			Module1.nextObjectID += 1u;
+		}
+
+		private unsafe void ReleaseNative()
+		{
+			CMultiCameraTracking* intPtr = this.cmct;
+			if (intPtr != null)
+			{
+				Module1.delete((void*)intPtr);
+			}
+		}
+	}
+}
