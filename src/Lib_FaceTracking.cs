@@ -82,12 +82,12 @@ namespace Lib_FaceTracking
 		}
 
 		/// <summary>
-		/// Native memory is freed only when A_0 is true. No finalizer is declared, so an object
+		/// Native memory is freed only when disposing is true. No finalizer is declared, so an object
 		/// that is never disposed keeps its block.
 		/// </summary>
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Module1.delete((void*)this.cmctp);
 			}
@@ -318,9 +318,9 @@ namespace Lib_FaceTracking
 			d = new CMCTRect_ex(((int*)cmctr)[0] - ((int*)intPtr)[0], ((int*)cmctr)[1] - ((int*)intPtr)[1], ((int*)cmctr)[2], ((int*)cmctr)[3]);
 		}
 
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Module1.delete((void*)this.cmctr);
 			}
@@ -529,9 +529,9 @@ namespace Lib_FaceTracking
 			return Module1.bdv(this.cmctic);
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseContainer();
 			}
@@ -717,9 +717,9 @@ namespace Lib_FaceTracking
 			Module1.bev(this.cmctt, year, month, day, hour, minute, second, millisec);
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseTime();
 			}
@@ -945,9 +945,9 @@ namespace Lib_FaceTracking
 			return this;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseMembers();
 			}
@@ -1046,9 +1046,9 @@ namespace Lib_FaceTracking
 			return this;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseMembers();
 			}
@@ -1198,9 +1198,9 @@ namespace Lib_FaceTracking
 			return this;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseMembers();
 			}

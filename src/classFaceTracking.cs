@@ -158,10 +158,10 @@ namespace Lib_FaceTracking
 			return this;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
+		protected virtual void Dispose(bool disposing)
 		{
-			// Members are released only when flag is true, as passed by the public Dispose.
-			if (flag)
+			// Members are released only when disposing is true, as passed by the public Dispose.
+			if (disposing)
 			{
 				this.ReleaseMembers();
 			}
@@ -184,9 +184,9 @@ namespace Lib_FaceTracking
 			Module1.ExitMultiCameraTracking(this.cmct);
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseNative();
 			}
