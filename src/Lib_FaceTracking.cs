@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 namespace Lib_FaceTracking
 {
@@ -523,7 +522,6 @@ namespace Lib_FaceTracking
 			Module1.bdu(this.cmctic, dst.cmctic, roi.cmctr);
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool Empty()
 		{
 			return Module1.bdv(this.cmctic);
@@ -678,35 +676,30 @@ namespace Lib_FaceTracking
 		}
 
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool op_LessThan(CMCTTime_ex t)
 		{
 			return Module1.beq(this.cmctt, t.cmctt);
 		}
 
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool op_LessThanOrEqual(CMCTTime_ex t)
 		{
 			return Module1.ber(this.cmctt, t.cmctt);
 		}
 
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool op_GreaterThan(CMCTTime_ex t)
 		{
 			return Module1.bes(this.cmctt, t.cmctt);
 		}
 
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool op_GreaterThanOrEqual(CMCTTime_ex t)
 		{
 			return Module1.bet(this.cmctt, t.cmctt);
 		}
 
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool op_Equality(CMCTTime_ex t)
 		{
 			return Module1.beu(this.cmctt, t.cmctt);
