@@ -6,18 +6,18 @@ namespace Lib_FaceTracking
 	{
 		public unsafe CMultiCameraTracking_ex()
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new((uint)sizeof(CMultiCameraTracking)));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMultiCameraTracking)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmct = null;
 				}
 				else
 				{
-					CMultiCameraTracking* intPtrValue = (CMultiCameraTracking*)((void*)intPtr);
+					CMultiCameraTracking* intPtrValue = (CMultiCameraTracking*)intPtr;
 					CMultiCameraTracking* cMultiCameraTrackingPtr = Module1.InitMultiCameraTracking(intPtrValue);
 					flag = true;
 					this.cmct = cMultiCameraTrackingPtr;

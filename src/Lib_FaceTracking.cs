@@ -12,13 +12,13 @@ namespace Lib_FaceTracking
 		public unsafe CMCTPoint_ex(int _x, int _y)
 		{
 			// The block holds two ints, x then y, and the rect code reads them as index 0 and 1.
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(8u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTPoint)));
 			// flag turns true just before the pointer is stored. If anything throws before that,
 			// the finally block frees the block so it is not lost.
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					// When the allocation returns zero, the object is still built with cmctp null
 					// and nothing is thrown.
@@ -27,7 +27,7 @@ namespace Lib_FaceTracking
 				}
 				else
 				{
-					CMCTPoint* intPtrValue = (CMCTPoint*)((void*)intPtr);
+					CMCTPoint* intPtrValue = (CMCTPoint*)intPtr;
 					((int*)intPtrValue)[0] = _x;
 					((int*)intPtrValue)[1] = _y;
 					CMCTPoint* cMCTPointPtr = intPtrValue;
@@ -50,18 +50,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTPoint_ex()
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(8u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTPoint)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctp = null;
 				}
 				else
 				{
-					CMCTPoint* intPtrValue = (CMCTPoint*)((void*)intPtr);
+					CMCTPoint* intPtrValue = (CMCTPoint*)intPtr;
 					((int*)intPtrValue)[0] = 0;
 					((int*)intPtrValue)[1] = 0;
 					CMCTPoint* cMCTPointPtr = intPtrValue;
@@ -108,18 +108,18 @@ namespace Lib_FaceTracking
 		public unsafe CMCTRect_ex(CMCTRect_ex rect)
 		{
 			// A rect block holds four ints in the order x, y, width, height.
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(16u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTRect)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctr = null;
 				}
 				else
 				{
-					CMCTRect* intPtrValue = (CMCTRect*)((void*)intPtr);
+					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
 					((int*)intPtrValue)[0] = 0;
 					((int*)intPtrValue)[1] = 0;
 					((int*)intPtrValue)[2] = 0;
@@ -154,18 +154,18 @@ namespace Lib_FaceTracking
 		/// </summary>
 		public unsafe CMCTRect_ex(CMCTPoint_ex tl, CMCTPoint_ex br)
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(16u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTRect)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctr = null;
 				}
 				else
 				{
-					CMCTRect* intPtrValue = (CMCTRect*)((void*)intPtr);
+					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
 					((int*)intPtrValue)[0] = 0;
 					((int*)intPtrValue)[1] = 0;
 					((int*)intPtrValue)[2] = 0;
@@ -192,18 +192,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTRect_ex(int _x, int _y, int _w, int _h)
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(16u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTRect)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctr = null;
 				}
 				else
 				{
-					CMCTRect* intPtrValue = (CMCTRect*)((void*)intPtr);
+					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
 					((int*)intPtrValue)[0] = _x;
 					((int*)intPtrValue)[1] = _y;
 					((int*)intPtrValue)[2] = _w;
@@ -226,18 +226,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTRect_ex()
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(16u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTRect)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctr = null;
 				}
 				else
 				{
-					CMCTRect* intPtrValue = (CMCTRect*)((void*)intPtr);
+					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
 					((int*)intPtrValue)[0] = 0;
 					((int*)intPtrValue)[1] = 0;
 					((int*)intPtrValue)[2] = 0;
@@ -340,20 +340,20 @@ namespace Lib_FaceTracking
 
 		private unsafe CMCTImageContainer_ex(cv.Mat* image)
 		{
-			// The 24-byte block is passed to Module1.bdf, and the pointer it returns is what gets
+			// The new block is passed to Module1.bdf, and the pointer it returns is what gets
 			// stored.
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTImageContainer)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctic = null;
 				}
 				else
 				{
-					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)((void*)intPtr);
+					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)intPtr;
 					CMCTImageContainer* cMCTImageContainerPtr = Module1.bdf(intPtrValue, image);
 					flag = true;
 					this.cmctic = cMCTImageContainerPtr;
@@ -372,18 +372,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTImageContainer_ex(CMCTImageContainer_ex con)
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTImageContainer)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctic = null;
 				}
 				else
 				{
-					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)((void*)intPtr);
+					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)intPtr;
 					CMCTImageContainer* cMCTImageContainerPtr = Module1.bdf(intPtrValue);
 					flag = true;
 					this.cmctic = cMCTImageContainerPtr;
@@ -405,18 +405,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTImageContainer_ex()
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTImageContainer)));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctic = null;
 				}
 				else
 				{
-					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)((void*)intPtr);
+					CMCTImageContainer* intPtrValue = (CMCTImageContainer*)intPtr;
 					CMCTImageContainer* cMCTImageContainerPtr = Module1.bdf(intPtrValue);
 					flag = true;
 					this.cmctic = cMCTImageContainerPtr;
@@ -453,18 +453,18 @@ namespace Lib_FaceTracking
 			// A container whose allocation returned zero gets a fresh block here before the copy.
 			if (this.cmctic == null)
 			{
-				IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+				IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTImageContainer)));
 				bool flag = false;
 				try
 				{
-					if (!(intPtr != (IntPtr)0))
+					if (intPtr == IntPtr.Zero)
 					{
 						flag = true;
 						this.cmctic = null;
 					}
 					else
 					{
-						CMCTImageContainer* intPtrValue = (CMCTImageContainer*)((void*)intPtr);
+						CMCTImageContainer* intPtrValue = (CMCTImageContainer*)intPtr;
 						CMCTImageContainer* cMCTImageContainerPtr = Module1.bdf(intPtrValue);
 						flag = true;
 						this.cmctic = cMCTImageContainerPtr;
@@ -554,18 +554,18 @@ namespace Lib_FaceTracking
 			// value of t is copied afterwards by Module1.ben.
 			if (this.cmctt == null)
 			{
-				IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+				IntPtr intPtr = new IntPtr(Module1.@new(24u));
 				bool flag = false;
 				try
 				{
-					if (!(intPtr != (IntPtr)0))
+					if (intPtr == IntPtr.Zero)
 					{
 						flag = true;
 						this.cmctt = null;
 					}
 					else
 					{
-						CMCTTime* intPtrValue = (CMCTTime*)((void*)intPtr);
+						CMCTTime* intPtrValue = (CMCTTime*)intPtr;
 						CMCTTime* cMCTTimePtr = Module1.bej(intPtrValue);
 						flag = true;
 						this.cmctt = cMCTTimePtr;
@@ -588,18 +588,18 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTTime_ex()
 		{
-			IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+			IntPtr intPtr = new IntPtr(Module1.@new(24u));
 			bool flag = false;
 			try
 			{
-				if (!(intPtr != (IntPtr)0))
+				if (intPtr == IntPtr.Zero)
 				{
 					flag = true;
 					this.cmctt = null;
 				}
 				else
 				{
-					CMCTTime* intPtrValue = (CMCTTime*)((void*)intPtr);
+					CMCTTime* intPtrValue = (CMCTTime*)intPtr;
 					CMCTTime* cMCTTimePtr = Module1.bej(intPtrValue);
 					flag = true;
 					this.cmctt = cMCTTimePtr;
@@ -640,18 +640,18 @@ namespace Lib_FaceTracking
 		{
 			if (this.cmctt == null)
 			{
-				IntPtr intPtr = new IntPtr((void*)Module1.@new(24u));
+				IntPtr intPtr = new IntPtr(Module1.@new(24u));
 				bool flag = false;
 				try
 				{
-					if (!(intPtr != (IntPtr)0))
+					if (intPtr == IntPtr.Zero)
 					{
 						flag = true;
 						this.cmctt = null;
 					}
 					else
 					{
-						CMCTTime* intPtrValue = (CMCTTime*)((void*)intPtr);
+						CMCTTime* intPtrValue = (CMCTTime*)intPtr;
 						CMCTTime* cMCTTimePtr = Module1.bej(intPtrValue);
 						flag = true;
 						this.cmctt = cMCTTimePtr;
