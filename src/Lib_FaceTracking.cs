@@ -11,7 +11,7 @@ namespace Lib_FaceTracking
 
 		public unsafe CMCTPoint_ex(int _x, int _y)
 		{
-			// The block holds two ints, x then y, and the rect code reads them as index 0 and 1.
+			// The block holds two ints, x then y.
 			IntPtr intPtr = new IntPtr(Module1.@new((uint)sizeof(CMCTPoint)));
 			// flag turns true just before the pointer is stored. If anything throws before that,
 			// the finally block frees the block so it is not lost.
@@ -28,8 +28,8 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTPoint* intPtrValue = (CMCTPoint*)intPtr;
-					((int*)intPtrValue)[0] = _x;
-					((int*)intPtrValue)[1] = _y;
+					intPtrValue->x = _x;
+					intPtrValue->y = _y;
 					CMCTPoint* cMCTPointPtr = intPtrValue;
 					flag = true;
 					this.cmctp = cMCTPointPtr;
@@ -62,8 +62,8 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTPoint* intPtrValue = (CMCTPoint*)intPtr;
-					((int*)intPtrValue)[0] = 0;
-					((int*)intPtrValue)[1] = 0;
+					intPtrValue->x = 0;
+					intPtrValue->y = 0;
 					CMCTPoint* cMCTPointPtr = intPtrValue;
 					flag = true;
 					this.cmctp = cMCTPointPtr;
@@ -120,20 +120,20 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
-					((int*)intPtrValue)[0] = 0;
-					((int*)intPtrValue)[1] = 0;
-					((int*)intPtrValue)[2] = 0;
-					((int*)intPtrValue)[3] = 0;
+					intPtrValue->x = 0;
+					intPtrValue->y = 0;
+					intPtrValue->width = 0;
+					intPtrValue->height = 0;
 					CMCTRect* cMCTRectPtr = intPtrValue;
 					flag = true;
 					this.cmctr = cMCTRectPtr;
 					// The four ints are copied from rect while this object keeps its own block, so
 					// the two can be disposed separately.
 					CMCTRect* cmctr = rect.cmctr;
-					((int*)intPtrValue)[0] = ((int*)cmctr)[0];
-					((int*)intPtrValue)[1] = ((int*)cmctr)[1];
-					((int*)intPtrValue)[2] = ((int*)cmctr)[2];
-					((int*)intPtrValue)[3] = ((int*)cmctr)[3];
+					intPtrValue->x = cmctr->x;
+					intPtrValue->y = cmctr->y;
+					intPtrValue->width = cmctr->width;
+					intPtrValue->height = cmctr->height;
 				}
 			}
 			finally
@@ -166,17 +166,17 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
-					((int*)intPtrValue)[0] = 0;
-					((int*)intPtrValue)[1] = 0;
-					((int*)intPtrValue)[2] = 0;
-					((int*)intPtrValue)[3] = 0;
+					intPtrValue->x = 0;
+					intPtrValue->y = 0;
+					intPtrValue->width = 0;
+					intPtrValue->height = 0;
 					CMCTRect* cMCTRectPtr = intPtrValue;
 					flag = true;
 					this.cmctr = cMCTRectPtr;
-					((int*)intPtrValue)[0] = ((int*)tl.cmctp)[0];
-					((int*)intPtrValue)[1] = ((int*)tl.cmctp)[1];
-					((int*)intPtrValue)[2] = ((int*)br.cmctp)[0] - ((int*)intPtrValue)[0] + 1;
-					((int*)intPtrValue)[3] = ((int*)br.cmctp)[1] - ((int*)intPtrValue)[1] + 1;
+					intPtrValue->x = tl.cmctp->x;
+					intPtrValue->y = tl.cmctp->y;
+					intPtrValue->width = br.cmctp->x - intPtrValue->x + 1;
+					intPtrValue->height = br.cmctp->y - intPtrValue->y + 1;
 				}
 			}
 			finally
@@ -204,10 +204,10 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
-					((int*)intPtrValue)[0] = _x;
-					((int*)intPtrValue)[1] = _y;
-					((int*)intPtrValue)[2] = _w;
-					((int*)intPtrValue)[3] = _h;
+					intPtrValue->x = _x;
+					intPtrValue->y = _y;
+					intPtrValue->width = _w;
+					intPtrValue->height = _h;
 					CMCTRect* cMCTRectPtr = intPtrValue;
 					flag = true;
 					this.cmctr = cMCTRectPtr;
@@ -238,10 +238,10 @@ namespace Lib_FaceTracking
 				else
 				{
 					CMCTRect* intPtrValue = (CMCTRect*)intPtr;
-					((int*)intPtrValue)[0] = 0;
-					((int*)intPtrValue)[1] = 0;
-					((int*)intPtrValue)[2] = 0;
-					((int*)intPtrValue)[3] = 0;
+					intPtrValue->x = 0;
+					intPtrValue->y = 0;
+					intPtrValue->width = 0;
+					intPtrValue->height = 0;
 					CMCTRect* cMCTRectPtr = intPtrValue;
 					flag = true;
 					this.cmctr = cMCTRectPtr;
@@ -267,10 +267,10 @@ namespace Lib_FaceTracking
 		{
 			CMCTRect* intPtr = this.cmctr;
 			CMCTRect* intPtrValue = rect.cmctr;
-			((int*)intPtr)[0] = ((int*)intPtrValue)[0];
-			((int*)intPtr)[1] = ((int*)intPtrValue)[1];
-			((int*)intPtr)[2] = ((int*)intPtrValue)[2];
-			((int*)intPtr)[3] = ((int*)intPtrValue)[3];
+			intPtr->x = intPtrValue->x;
+			intPtr->y = intPtrValue->y;
+			intPtr->width = intPtrValue->width;
+			intPtr->height = intPtrValue->height;
 			return this;
 		}
 
@@ -281,7 +281,7 @@ namespace Lib_FaceTracking
 		public unsafe void TopLeft(ref CMCTPoint_ex d)
 		{
 			CMCTRect* cmctr = this.cmctr;
-			d = new CMCTPoint_ex(((int*)cmctr)[0], ((int*)cmctr)[1]);
+			d = new CMCTPoint_ex(cmctr->x, cmctr->y);
 		}
 
 		public unsafe void BottomRight(ref CMCTPoint_ex d)
@@ -289,7 +289,7 @@ namespace Lib_FaceTracking
 			CMCTRect* cmctr = this.cmctr;
 			// This undoes the corner constructor with x + w - 1 and y + h - 1, so the rect
 			// (10,20,10,10) gives (19,29). A zero width yields x - 1.
-			d = new CMCTPoint_ex(((int*)cmctr)[0] + ((int*)cmctr)[2] - 1, ((int*)cmctr)[1] + ((int*)cmctr)[3] - 1);
+			d = new CMCTPoint_ex(cmctr->x + cmctr->width - 1, cmctr->y + cmctr->height - 1);
 		}
 
 		/// <summary>
@@ -302,7 +302,7 @@ namespace Lib_FaceTracking
 		{
 			CMCTRect* cmctr = this.cmctr;
 			CMCTPoint* intPtr = point.cmctp;
-			d = new CMCTRect_ex(((int*)intPtr)[0] + ((int*)cmctr)[0], ((int*)intPtr)[1] + ((int*)cmctr)[1], ((int*)cmctr)[2], ((int*)cmctr)[3]);
+			d = new CMCTRect_ex(intPtr->x + cmctr->x, intPtr->y + cmctr->y, cmctr->width, cmctr->height);
 		}
 
 		/// <summary>
@@ -314,7 +314,7 @@ namespace Lib_FaceTracking
 		{
 			CMCTRect* cmctr = this.cmctr;
 			CMCTPoint* intPtr = point.cmctp;
-			d = new CMCTRect_ex(((int*)cmctr)[0] - ((int*)intPtr)[0], ((int*)cmctr)[1] - ((int*)intPtr)[1], ((int*)cmctr)[2], ((int*)cmctr)[3]);
+			d = new CMCTRect_ex(cmctr->x - intPtr->x, cmctr->y - intPtr->y, cmctr->width, cmctr->height);
 		}
 
 		protected virtual unsafe void Dispose(bool disposing)
