@@ -36,10 +36,10 @@ namespace Lib_FaceTracking
 
 		private unsafe void ReleaseNative()
 		{
-			CMultiCameraTracking* intPtr = this.cmct;
-			if (intPtr != null)
+			CMultiCameraTracking* cmct = this.cmct;
+			if (cmct != null)
 			{
-				Module1.delete((void*)intPtr);
+				Module1.delete(cmct);
 			}
 		}
 	}

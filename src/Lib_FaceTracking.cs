@@ -265,12 +265,12 @@ namespace Lib_FaceTracking
 		[SpecialName]
 		public unsafe CMCTRect_ex op_Assign(CMCTRect_ex rect)
 		{
-			CMCTRect* intPtr = this.cmctr;
-			CMCTRect* intPtrValue = rect.cmctr;
-			intPtr->x = intPtrValue->x;
-			intPtr->y = intPtrValue->y;
-			intPtr->width = intPtrValue->width;
-			intPtr->height = intPtrValue->height;
+			CMCTRect* target = this.cmctr;
+			CMCTRect* source = rect.cmctr;
+			target->x = source->x;
+			target->y = source->y;
+			target->width = source->width;
+			target->height = source->height;
 			return this;
 		}
 
@@ -301,8 +301,8 @@ namespace Lib_FaceTracking
 		public unsafe void op_Addition(ref CMCTRect_ex d, CMCTPoint_ex point)
 		{
 			CMCTRect* cmctr = this.cmctr;
-			CMCTPoint* intPtr = point.cmctp;
-			d = new CMCTRect_ex(intPtr->x + cmctr->x, intPtr->y + cmctr->y, cmctr->width, cmctr->height);
+			CMCTPoint* cmctp = point.cmctp;
+			d = new CMCTRect_ex(cmctp->x + cmctr->x, cmctp->y + cmctr->y, cmctr->width, cmctr->height);
 		}
 
 		/// <summary>
@@ -313,8 +313,8 @@ namespace Lib_FaceTracking
 		public unsafe void op_Subtraction(ref CMCTRect_ex d, CMCTPoint_ex point)
 		{
 			CMCTRect* cmctr = this.cmctr;
-			CMCTPoint* intPtr = point.cmctp;
-			d = new CMCTRect_ex(cmctr->x - intPtr->x, cmctr->y - intPtr->y, cmctr->width, cmctr->height);
+			CMCTPoint* cmctp = point.cmctp;
+			d = new CMCTRect_ex(cmctr->x - cmctp->x, cmctr->y - cmctp->y, cmctr->width, cmctr->height);
 		}
 
 		protected virtual unsafe void Dispose(bool disposing)
@@ -439,11 +439,11 @@ namespace Lib_FaceTracking
 		/// </summary>
 		private unsafe void ReleaseContainer()
 		{
-			CMCTImageContainer* intPtr = this.cmctic;
-			if (intPtr != null)
+			CMCTImageContainer* cmctic = this.cmctic;
+			if (cmctic != null)
 			{
-				Module1.bdg(intPtr);
-				Module1.delete((void*)intPtr);
+				Module1.bdg(cmctic);
+				Module1.delete(cmctic);
 			}
 		}
 
@@ -618,11 +618,11 @@ namespace Lib_FaceTracking
 
 		private unsafe void ReleaseTime()
 		{
-			CMCTTime* intPtr = this.cmctt;
-			if (intPtr != null)
+			CMCTTime* cmctt = this.cmctt;
+			if (cmctt != null)
 			{
-				Module1.bek(intPtr);
-				Module1.delete((void*)intPtr);
+				Module1.bek(cmctt);
+				Module1.delete(cmctt);
 			}
 		}
 
