@@ -88,7 +88,7 @@ namespace Lib_FaceTracking
 		{
 			if (disposing)
 			{
-				Module1.delete((void*)this.cmctp);
+				Module1.delete(this.cmctp);
 			}
 		}
 
@@ -321,7 +321,7 @@ namespace Lib_FaceTracking
 		{
 			if (disposing)
 			{
-				Module1.delete((void*)this.cmctr);
+				Module1.delete(this.cmctr);
 			}
 		}
 
@@ -772,7 +772,7 @@ namespace Lib_FaceTracking
 		{
 			this.camNo = obj.camNo;
 			this.imgNo = obj.imgNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -886,7 +886,7 @@ namespace Lib_FaceTracking
 		{
 			this.camNo = obj.camNo;
 			this.imgNo = obj.imgNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -976,7 +976,7 @@ namespace Lib_FaceTracking
 		public InsertResult_ex(InsertResult_ex obj)
 		{
 			this.camNo = obj.camNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -1023,7 +1023,7 @@ namespace Lib_FaceTracking
 		public InsertResult_ex op_Assign(InsertResult_ex obj)
 		{
 			this.camNo = obj.camNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -1085,7 +1085,7 @@ namespace Lib_FaceTracking
 		public VerifyResult_ex(VerifyResult_ex obj)
 		{
 			this.camNo = obj.camNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -1099,7 +1099,7 @@ namespace Lib_FaceTracking
 			}
 			this.thumb.op_Assign(obj.thumb);
 			this.enrollCamNo = obj.enrollCamNo;
-			if ((object)this.enrollTime == null)
+			if (this.enrollTime == null)
 			{
 				this.enrollTime = new CMCTTime_ex();
 			}
@@ -1162,7 +1162,7 @@ namespace Lib_FaceTracking
 		public VerifyResult_ex op_Assign(VerifyResult_ex obj)
 		{
 			this.camNo = obj.camNo;
-			if ((object)this.time == null)
+			if (this.time == null)
 			{
 				this.time = new CMCTTime_ex();
 			}
@@ -1176,7 +1176,7 @@ namespace Lib_FaceTracking
 			}
 			this.thumb.op_Assign(obj.thumb);
 			this.enrollCamNo = obj.enrollCamNo;
-			if ((object)this.enrollTime == null)
+			if (this.enrollTime == null)
 			{
 				this.enrollTime = new CMCTTime_ex();
 			}
